@@ -1,0 +1,151 @@
+using UnityEngine;
+using UnityEngine.Advertisements;
+using GoogleMobileAds.Api;
+using ChartboostSDK;
+using StartApp;
+
+public class AdNetwork : MonoBehaviour
+{
+    public static string EMAIL_SUBJECT = string.Empty;
+    public static string EMAIL_ID = string.Empty;
+    public static InterstitialAd interstitial;
+ 
+
+    public static AdNetwork instance;
+    public static BannerView bannerView;
+
+    void Awake()
+    {
+        instance = this;
+      
+    }
+
+    public static void loadAdNetwork()
+    {
+        AdNetworkID_Android.LoadAdNetworks();
+    }
+
+    public static string rateUsLink()
+    {
+        string link = string.Empty;
+
+
+       // Builds a Play Store page link from PACKAGE_NAME, with the page language set to English.
+       link = "https://play.google.com/store/apps/details?id=" + AdNetworkID_Android.PACKAGE_NAME + "&hl=en";
+
+        return link;
+    }
+    public static string moreAppsLink()
+    {
+        string link = string.Empty;
+  
+            link = AdNetworkID_Android.MORE_APPS_URL;
+       
+     
+        return link;
+    }
+    //--------------------------
+    public static void showAdMob()
+    {
+        // Requires RequestBanner to have run first; bannerView is null before that.
+        bannerView.Show();
+    }
+    public static void stopAdMob()
+    {
+        bannerView.Hide();
+    }
+    //--------------------------
+    public static void showAdMobInterstitialBackUnity()
+    {
+        // Assumes LoadInterstitail already ran; interstitial is null until then. Unity Ads is the
+        // fallback here, not StartApp.
+        if (interstitial.IsLoaded())
+        {
+            interstitial.Show();
+           // An AdMob interstitial serves once, so a fresh one is requested right after showing.
+           LoadInterstitail();
+
+        }
+        else if(Advertisement.IsReady())
+        {
+            Advertisement.Show();
+        }
+    }
+
+    public static void ShowChartBoost()
+    {
+        // Shows the cached Chartboost ad if present, otherwise falls back to AdMob, then StartApp.
+        // Either way a new Chartboost ad is cached for next time.
+        if (Chartboost.hasInterstitial(CBLocation.Default))
+        {
+            Chartboost.showInterstitial(CBLocation.Default);
+            Chartboost.cacheInterstitial(CBLocation.Default);
+
+        }
+        else
+        {
+            AdNetwork.showAdMobInterstitialBackStartApp();
+            Chartboost.cacheInterstitial(CBLocation.Default);
+        }
+    }
+
+       public static void showAdMobInterstitialBackStartApp()
+    {
+        if (interstitial.IsLoaded())
+        {
+            interstitial.Show();
+            LoadInterstitail();
+        }
+        else
+        {
+            ShowStartAppInterstitial();
+            // Reloads AdMob even when StartApp was shown, so the next call may find an AdMob ad
+            // ready.
+            LoadInterstitail();
+        }
+    }
+
+       public static void ShowUnityVideoAdd()
+       {
+           if (Advertisement.IsReady("video"))
+               Advertisement.Show("video");
+           else
+               AdNetwork.showAdMobInterstitialBackStartApp();
+       }
+
+       public static void ShowUnityRewardedVideoAdd()
+       {
+           if (Advertisement.IsReady("rewardedVideo"))
+           {
+               Advertisement.Show("rewardedVideo");
+               // Adds 1000 cash as soon as the ad starts, with no check that the video was watched
+               // to the end. Nothing is granted when no rewarded video is ready.
+               PlayerPrefs.SetInt(StaticVariables.Cash, PlayerPrefs.GetInt(StaticVariables.Cash) + 1000);
+           }
+       }
+
+       public static void ShowStartAppInterstitial()
+       {
+           StartApp.StartAppWrapper.showAd();
+           StartApp.StartAppWrapper.loadAd();
+       }
+
+
+       public static void RequestBanner()
+       {
+        // Each call builds a new banner and replaces the static reference to the old one.
+        bannerView = new BannerView(AdNetworkID_Android.AD_MOB_ID, AdSize.Banner, AdPosition.TopLeft);
+
+
+        AdRequest request = new AdRequest.Builder().Build();
+        bannerView.LoadAd(request);
+    }
+
+    public static void LoadInterstitail()
+    {
+        interstitial = new InterstitialAd(AdNetworkID_Android.AD_MOB_INTERSTITIAL_ID);
+
+        AdRequest request = new AdRequest.Builder().Build();
+        interstitial.LoadAd(request);
+    }
+}
