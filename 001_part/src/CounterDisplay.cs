@@ -14,15 +14,15 @@ public class CounterDisplay : MonoBehaviour
 	void Start ()
 	{
 		// For a levelId outside 0 to 4, TotalCheckPoints keeps whatever value it held before.
-		if (StaticVariablesScript.levelId == 0)
+		if (StaticVariables.levelId == 0)
 			StaticVariablesN.TotalCheckPoints = 12;
-		if (StaticVariablesScript.levelId == 1)
+		if (StaticVariables.levelId == 1)
 			StaticVariablesN.TotalCheckPoints = 13;
-		if (StaticVariablesScript.levelId == 2)
+		if (StaticVariables.levelId == 2)
 			StaticVariablesN.TotalCheckPoints = 10;
-		if (StaticVariablesScript.levelId == 3)
+		if (StaticVariables.levelId == 3)
 			StaticVariablesN.TotalCheckPoints = 21;
-		if (StaticVariablesScript.levelId == 4)
+		if (StaticVariables.levelId == 4)
 			StaticVariablesN.TotalCheckPoints = 10;
 	}
 
@@ -31,7 +31,7 @@ public class CounterDisplay : MonoBehaviour
 
 		if (CashDisp) {
 			// GetInt gives 0 when the key is absent.
-			Cashtext.text = PlayerPrefs.GetInt (StaticVariablesScript.Cash).ToString ();
+			Cashtext.text = PlayerPrefs.GetInt (StaticVariables.Cash).ToString ();
 		}
 		if (CheckPointCounter) {
 			TotalText.text = StaticVariablesN.TotalCheckPoints.ToString ();

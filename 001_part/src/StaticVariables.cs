@@ -5,7 +5,7 @@ using UnityEngine;
 /// Shared game state kept in static fields. They survive scene loads and last until the app quits,
 /// so old values carry over unless reset clears them.
 /// </summary>
-public class StaticVariablesScript : MonoBehaviour
+public class StaticVariables : MonoBehaviour
 {
     public static float LeftRight;
     public static float Speed;
