@@ -4,8 +4,9 @@ using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Menu and HUD button handler. On each click it raycasts from the HUD camera and acts on the tag
-/// of whatever collider was hit. The hit is not compared with this object, so any active instance
-/// reacts to any tagged button, and each instance plays its own click sound.
+/// of whatever collider was hit. The tag handling does not compare the hit with this object, so any
+/// active instance reacts to any tagged button, and each instance plays its own click sound; the
+/// touch events are raised only for this object's own collider.
 /// </summary>
 public class DialogButton : MonoBehaviour
 {
@@ -123,6 +124,12 @@ public class DialogButton : MonoBehaviour
                     // This plays for any collider hit, tagged or not. It also plays before the
                     // lock check, so tapping a locked level still clicks.
                     mAudioScript.playButtonClickSound();
+                    // Only a press on this button's own collider raises its events.
+                    isTouchDown = hit.collider.gameObject == gameObject;
+                    if (isTouchDown && TouchDown_Click_Event != null)
+                    {
+                        TouchDown_Click_Event(gameObject);
+                    }
                     if (hit.collider.tag == "PlayButton")
                     {
                         Debug.Log("inside play buton");
@@ -133,11 +140,13 @@ public class DialogButton : MonoBehaviour
                     if (hit.collider.tag == "RateButton")
                     {
                         Debug.Log("inside rate buton");
+                        Application.OpenURL(AdNetwork.rateUsLink());
 
                     }
                     if (hit.collider.tag == "MoreButton")
                     {
                         Debug.Log("inside more buton");
+                        Application.OpenURL(AdNetwork.moreAppsLink());
 
                     }
                     if (hit.collider.tag == "PetSelectButton")
@@ -220,10 +229,8 @@ public class DialogButton : MonoBehaviour
                     }
                     if (hit.collider.tag == "1")
                     {
-                        // PlayerPrefs.GetInt returns 0 when the key was never saved, so with no
-                        // save every level stays locked, level 1 included. Level n opens only when
-                        // UnlockedLevels is at least n.
-                        int levelStatus = PlayerPrefs.GetInt("UnlockedLevels");
+                        // Level n opens only when the saved LevelPrefs is at least n.
+                        int levelStatus = PlayerPrefs.GetInt(StaticVariables.LevelPrefs);
                         if (levelStatus < 1)
                         {
                             // Returning ends Update for this frame, so the Jump touch loop below
@@ -241,7 +248,7 @@ public class DialogButton : MonoBehaviour
                     {
                         // Levels 2 to 15 follow the same rule as level 1. Any other tag falls
                         // through with no action.
-                        int lelvelStatus = PlayerPrefs.GetInt("UnlockedLevels");
+                        int lelvelStatus = PlayerPrefs.GetInt(StaticVariables.LevelPrefs);
                         if (lelvelStatus < 2)
                         {
                             return;
@@ -253,7 +260,7 @@ public class DialogButton : MonoBehaviour
                     }
                     else if (hit.collider.tag == "3")
                     {
-                        int levelStatus = PlayerPrefs.GetInt("UnlockedLevels");
+                        int levelStatus = PlayerPrefs.GetInt(StaticVariables.LevelPrefs);
                         if (levelStatus < 3)
                         {
                             return;
@@ -265,7 +272,7 @@ public class DialogButton : MonoBehaviour
                     }
                     else if (hit.collider.tag == "4")
                     {
-                        int levelStatus = PlayerPrefs.GetInt("UnlockedLevels");
+                        int levelStatus = PlayerPrefs.GetInt(StaticVariables.LevelPrefs);
                         if (levelStatus < 4)
                         {
                             return;
@@ -277,7 +284,7 @@ public class DialogButton : MonoBehaviour
                     }
                     else if (hit.collider.tag == "5")
                     {
-                        int levelStatus = PlayerPrefs.GetInt("UnlockedLevels");
+                        int levelStatus = PlayerPrefs.GetInt(StaticVariables.LevelPrefs);
                         if (levelStatus < 5)
                         {
                             return;
@@ -289,7 +296,7 @@ public class DialogButton : MonoBehaviour
                     }
                     else if (hit.collider.tag == "6")
                     {
-                        int levelStatus = PlayerPrefs.GetInt("UnlockedLevels");
+                        int levelStatus = PlayerPrefs.GetInt(StaticVariables.LevelPrefs);
                         if (levelStatus < 6)
                         {
                             return;
@@ -301,7 +308,7 @@ public class DialogButton : MonoBehaviour
                     }
                     else if (hit.collider.tag == "7")
                     {
-                        int levelStatus = PlayerPrefs.GetInt("UnlockedLevels");
+                        int levelStatus = PlayerPrefs.GetInt(StaticVariables.LevelPrefs);
                         if (levelStatus < 7)
                         {
                             return;
@@ -313,7 +320,7 @@ public class DialogButton : MonoBehaviour
                     }
                     else if (hit.collider.tag == "8")
                     {
-                        int levelStatus = PlayerPrefs.GetInt("UnlockedLevels");
+                        int levelStatus = PlayerPrefs.GetInt(StaticVariables.LevelPrefs);
                         if (levelStatus < 8)
                         {
                             return;
@@ -325,7 +332,7 @@ public class DialogButton : MonoBehaviour
                     }
                     else if (hit.collider.tag == "9")
                     {
-                        int levelStatus = PlayerPrefs.GetInt("UnlockedLevels");
+                        int levelStatus = PlayerPrefs.GetInt(StaticVariables.LevelPrefs);
                         if (levelStatus < 9)
                         {
                             return;
@@ -337,7 +344,7 @@ public class DialogButton : MonoBehaviour
                     }
                     else if (hit.collider.tag == "10")
                     {
-                        int levelStatus = PlayerPrefs.GetInt("UnlockedLevels");
+                        int levelStatus = PlayerPrefs.GetInt(StaticVariables.LevelPrefs);
                         if (levelStatus < 10)
                         {
                             return;
@@ -349,7 +356,7 @@ public class DialogButton : MonoBehaviour
                     }
                     else if (hit.collider.tag == "11")
                     {
-                        int levelStatus = PlayerPrefs.GetInt("UnlockedLevels");
+                        int levelStatus = PlayerPrefs.GetInt(StaticVariables.LevelPrefs);
                         if (levelStatus < 11)
                         {
                             return;
@@ -361,7 +368,7 @@ public class DialogButton : MonoBehaviour
                     }
                     else if (hit.collider.tag == "12")
                     {
-                        int levelStatus = PlayerPrefs.GetInt("UnlockedLevels");
+                        int levelStatus = PlayerPrefs.GetInt(StaticVariables.LevelPrefs);
                         if (levelStatus < 12)
                         {
                             return;
@@ -373,7 +380,7 @@ public class DialogButton : MonoBehaviour
                     }
                     else if (hit.collider.tag == "13")
                     {
-                        int levelStatus = PlayerPrefs.GetInt("UnlockedLevels");
+                        int levelStatus = PlayerPrefs.GetInt(StaticVariables.LevelPrefs);
                         if (levelStatus < 13)
                         {
                             return;
@@ -385,7 +392,7 @@ public class DialogButton : MonoBehaviour
                     }
                     else if (hit.collider.tag == "14")
                     {
-                        int levelStatus = PlayerPrefs.GetInt("UnlockedLevels");
+                        int levelStatus = PlayerPrefs.GetInt(StaticVariables.LevelPrefs);
                         if (levelStatus < 14)
                         {
                             return;
@@ -397,7 +404,7 @@ public class DialogButton : MonoBehaviour
                     }
                     else if (hit.collider.tag == "15")
                     {
-                        int levelStatus = PlayerPrefs.GetInt("UnlockedLevels");
+                        int levelStatus = PlayerPrefs.GetInt(StaticVariables.LevelPrefs);
                         if (levelStatus < 15)
                         {
                             return;
@@ -409,6 +416,15 @@ public class DialogButton : MonoBehaviour
                     }
                    
 
+                }
+            }
+            if (Input.GetMouseButtonUp(0) && isTouchDown)
+            {
+                isTouchDown = false;
+                RaycastHit hit;
+                if (Physics.Raycast(cam.ScreenPointToRay(Input.mousePosition), out hit, 100) && hit.collider.gameObject == gameObject && TouchUp_Click_Event != null)
+                {
+                    TouchUp_Click_Event(gameObject);
                 }
             }
             // Touches are read every frame regardless of phase, so a finger held on Jump sets the

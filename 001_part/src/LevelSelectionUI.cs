@@ -7,7 +7,11 @@ public class LevelSelectionUI : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        
+        // Level 1 is open on a first run, when nothing is saved yet.
+        if (PlayerPrefs.GetInt(StaticVariables.LevelPrefs) == 0)
+        {
+            PlayerPrefs.SetInt(StaticVariables.LevelPrefs, 1);
+        }
     }
 
     // Update is called once per frame
@@ -22,10 +26,10 @@ public class LevelSelectionUI : MonoBehaviour
     /// </summary>
     public void Level1()
     {
-        StaticVariables.levelId = 1;
-        // The saved prefs value is the highest unlocked level; GetInt returns 0 when the key is
-        // absent, which keeps every level locked until it is written.
-        if (StaticVariables.levelId <= PlayerPrefs.GetInt(StaticVariables.LevelPrefs))
+        StaticVariables.levelId = 0;
+        // The saved prefs value is the highest unlocked level, counted from 1 while levelId counts
+        // from 0.
+        if (StaticVariables.levelId < PlayerPrefs.GetInt(StaticVariables.LevelPrefs))
         {
             // The loading screen is shown before LoadScene so it is visible while the GamePlay
             // scene, which reads levelId, is loading.
@@ -36,8 +40,8 @@ public class LevelSelectionUI : MonoBehaviour
     }
     public void Level2()
     {
-        StaticVariables.levelId = 2;
-        if (StaticVariables.levelId <= PlayerPrefs.GetInt(StaticVariables.LevelPrefs))
+        StaticVariables.levelId = 1;
+        if (StaticVariables.levelId < PlayerPrefs.GetInt(StaticVariables.LevelPrefs))
         {
             LoadingScreen.SetActive(true);
             SceneManager.LoadScene("GamePlay");
@@ -46,8 +50,8 @@ public class LevelSelectionUI : MonoBehaviour
     }
     public void Level3()
     {
-        StaticVariables.levelId = 3;
-        if (StaticVariables.levelId <= PlayerPrefs.GetInt(StaticVariables.LevelPrefs))
+        StaticVariables.levelId = 2;
+        if (StaticVariables.levelId < PlayerPrefs.GetInt(StaticVariables.LevelPrefs))
         {
              LoadingScreen.SetActive(true);
             SceneManager.LoadScene("GamePlay");
@@ -56,8 +60,8 @@ public class LevelSelectionUI : MonoBehaviour
     }
     public void Level4()
     {
-        StaticVariables.levelId = 4;
-        if (StaticVariables.levelId <= PlayerPrefs.GetInt(StaticVariables.LevelPrefs))
+        StaticVariables.levelId = 3;
+        if (StaticVariables.levelId < PlayerPrefs.GetInt(StaticVariables.LevelPrefs))
         {
              LoadingScreen.SetActive(true);
             SceneManager.LoadScene("GamePlay");
@@ -66,8 +70,8 @@ public class LevelSelectionUI : MonoBehaviour
     }
     public void Level5()
     {
-        StaticVariables.levelId = 5;
-        if (StaticVariables.levelId <= PlayerPrefs.GetInt(StaticVariables.LevelPrefs))
+        StaticVariables.levelId = 4;
+        if (StaticVariables.levelId < PlayerPrefs.GetInt(StaticVariables.LevelPrefs))
         {
              LoadingScreen.SetActive(true);
             SceneManager.LoadScene("GamePlay");
@@ -75,8 +79,8 @@ public class LevelSelectionUI : MonoBehaviour
     }
      public void Level6()
     {
-        StaticVariables.levelId = 6;
-        if (StaticVariables.levelId <= PlayerPrefs.GetInt(StaticVariables.LevelPrefs))
+        StaticVariables.levelId = 5;
+        if (StaticVariables.levelId < PlayerPrefs.GetInt(StaticVariables.LevelPrefs))
         {
              LoadingScreen.SetActive(true);
             SceneManager.LoadScene("GamePlay");
@@ -84,8 +88,8 @@ public class LevelSelectionUI : MonoBehaviour
     }
     public void Level7()
     {
-        StaticVariables.levelId = 7;
-        if (StaticVariables.levelId <= PlayerPrefs.GetInt(StaticVariables.LevelPrefs))
+        StaticVariables.levelId = 6;
+        if (StaticVariables.levelId < PlayerPrefs.GetInt(StaticVariables.LevelPrefs))
         {
              LoadingScreen.SetActive(true);
             SceneManager.LoadScene("GamePlay");
@@ -93,8 +97,8 @@ public class LevelSelectionUI : MonoBehaviour
     }
     public void Level8()
     {
-        StaticVariables.levelId = 8;
-        if (StaticVariables.levelId <= PlayerPrefs.GetInt(StaticVariables.LevelPrefs))
+        StaticVariables.levelId = 7;
+        if (StaticVariables.levelId < PlayerPrefs.GetInt(StaticVariables.LevelPrefs))
         {
              LoadingScreen.SetActive(true);
             SceneManager.LoadScene("GamePlay");
@@ -102,8 +106,8 @@ public class LevelSelectionUI : MonoBehaviour
     }
     public void Level9()
     {
-        StaticVariables.levelId = 9;
-        if (StaticVariables.levelId <= PlayerPrefs.GetInt(StaticVariables.LevelPrefs))
+        StaticVariables.levelId = 8;
+        if (StaticVariables.levelId < PlayerPrefs.GetInt(StaticVariables.LevelPrefs))
         {
              LoadingScreen.SetActive(true);
             SceneManager.LoadScene("GamePlay");
@@ -115,8 +119,8 @@ public class LevelSelectionUI : MonoBehaviour
     /// </summary>
     public void Level10()
     {
-        StaticVariables.levelId = 10;
-        if (StaticVariables.levelId <= PlayerPrefs.GetInt(StaticVariables.LevelPrefs))
+        StaticVariables.levelId = 9;
+        if (StaticVariables.levelId < PlayerPrefs.GetInt(StaticVariables.LevelPrefs))
         {
              LoadingScreen.SetActive(true);
             SceneManager.LoadScene("GamePlay");

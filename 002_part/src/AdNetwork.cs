@@ -17,7 +17,7 @@ public class AdNetwork : MonoBehaviour
     void Awake()
     {
         instance = this;
-      
+        loadAdNetwork();
     }
 
     public static void loadAdNetwork()
