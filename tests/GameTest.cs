@@ -99,6 +99,35 @@ public abstract class GameTest
         return animation;
     }
 
+    protected AudioScript ModeScreen(out FreeModeOrChallengeClickListeners screen)
+    {
+        AudioScript audio = null;
+        FreeModeOrChallengeClickListeners built = null;
+        Engine.Load("ModeSelection", () =>
+        {
+            audio = Hud();
+            built = Make("ModeScreen").AddComponent<FreeModeOrChallengeClickListeners>();
+            built.FreeMode = Button("FreeMode", -3).gameObject;
+            built.Challenge = Button("Challenge", 0).gameObject;
+            built.Back = Button("Back", 3).gameObject;
+        });
+        screen = built;
+        return audio;
+    }
+
+    protected GameFail FailScreen()
+    {
+        GameFail fail = null;
+        Engine.Load("GamePlay", () =>
+        {
+            Hud();
+            fail = Make("Fail").AddComponent<GameFail>();
+            fail.MainMenuButton = Button("Home", -3).gameObject;
+            fail.RetryButton = Button("Retry", 3).gameObject;
+        });
+        return fail;
+    }
+
     protected class Race
     {
         public GameManager Manager;

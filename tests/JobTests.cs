@@ -118,16 +118,7 @@ public class JobTests : GameTest
     [Fact]
     public void Job07_ModeScreen()
     {
-        AudioScript audio = null;
-        FreeModeOrChallengeClickListeners screen = null;
-        Engine.Load("ModeSelection", () =>
-        {
-            audio = Hud();
-            screen = Make("ModeScreen").AddComponent<FreeModeOrChallengeClickListeners>();
-            screen.FreeMode = Button("FreeMode", -3).gameObject;
-            screen.Challenge = Button("Challenge", 0).gameObject;
-            screen.Back = Button("Back", 3).gameObject;
-        });
+        AudioScript audio = ModeScreen(out FreeModeOrChallengeClickListeners screen);
         Engine.Frame();
         Engine.Press(OnScreen(screen.Challenge.transform));
         Engine.Frame();
@@ -141,13 +132,7 @@ public class JobTests : GameTest
     [Fact]
     public void Job08_FailScreen()
     {
-        Engine.Load("GamePlay", () =>
-        {
-            Hud();
-            GameFail fail = Make("Fail").AddComponent<GameFail>();
-            fail.MainMenuButton = Button("Home", -3).gameObject;
-            fail.RetryButton = Button("Retry", 3).gameObject;
-        });
+        FailScreen();
         Engine.Frame();
         StaticVariables.restart = true;
         Engine.Frame();

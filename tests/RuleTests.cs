@@ -81,14 +81,7 @@ public class RuleTests : GameTest
     [Fact]
     public void ModeScreen_EscapeGoesBack()
     {
-        Engine.Load("ModeSelection", () =>
-        {
-            Hud();
-            FreeModeOrChallengeClickListeners screen = Make("ModeScreen").AddComponent<FreeModeOrChallengeClickListeners>();
-            screen.FreeMode = Button("FreeMode", -3).gameObject;
-            screen.Challenge = Button("Challenge", 0).gameObject;
-            screen.Back = Button("Back", 3).gameObject;
-        });
+        ModeScreen(out _);
         Engine.Key(KeyCode.Escape);
         Engine.Frame();
         Assert.Equal("PetSelection", Engine.SceneAsked);
@@ -97,14 +90,6 @@ public class RuleTests : GameTest
     [Fact]
     public void FailScreen_HomeWinsOverRestart_AndRetryReloads()
     {
-        GameFail fail = null;
-        void FailScreen() => Engine.Load("GamePlay", () =>
-        {
-            Hud();
-            fail = Make("Fail").AddComponent<GameFail>();
-            fail.MainMenuButton = Button("Home", -3).gameObject;
-            fail.RetryButton = Button("Retry", 3).gameObject;
-        });
         Engine.Load("MainMenuScene", () => { });
         FailScreen();
         StaticVariables.home = StaticVariables.restart = true;
@@ -112,7 +97,7 @@ public class RuleTests : GameTest
         Assert.Equal("MainMenuScene", Engine.SceneAsked);
         Assert.True(StaticVariables.restart);
         StaticVariables.restart = false;
-        FailScreen();
+        GameFail fail = FailScreen();
         Engine.Frame();
         Click(OnScreen(fail.RetryButton.transform));
         Assert.Equal("GamePlay", Engine.SceneAsked);

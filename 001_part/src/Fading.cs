@@ -8,14 +8,13 @@ using UnityEngine.UI;
 public class Fading : MonoBehaviour
 {
     public Image FadeImage;                                                       //Full-screen overlay image
-    public float FadeSpeed = 1f;                                                  //Alpha change per second
     private float alpha;
     private int fadeDir = -1;
 
     // Update is called once per frame
     void Update()
     {
-        alpha = Mathf.Clamp01(alpha + fadeDir * FadeSpeed * Time.deltaTime);
+        alpha = Mathf.Clamp01(alpha + fadeDir * Time.deltaTime);
         FadeImage.SetTransparency(alpha);
     }
 
