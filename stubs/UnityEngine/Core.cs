@@ -103,8 +103,8 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
-        public string tag { get => gameObject.tag; set => gameObject.tag = value; }
-        public override string name { get => gameObject.name; set => gameObject.name = value; }
+        public string tag => gameObject.tag;
+        public override string name => gameObject.name;
         public T GetComponent<T>() => gameObject.GetComponent<T>();
         public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
         internal object MemberwiseCopy() => MemberwiseClone();
@@ -284,10 +284,10 @@ namespace UnityEngine
             if (pending != null) { string scene = pending; pending = null; Load(scene, () => { }); }
         }
 
-        /// <summary>Runs frames of the given length until the given time has passed.</summary>
-        public static void Run(float seconds, float step = 1f / 60)
+        /// <summary>Runs frames of 1/60 s until the given time has passed.</summary>
+        public static void Run(float seconds)
         {
-            for (float t = 0; t < seconds - 1e-4f; t += step) Frame(step);
+            for (float t = 0; t < seconds - 1e-4f; t += 1f / 60) Frame();
         }
 
         internal static void LoadScene(string scene) => SceneAsked = pending = scene;
