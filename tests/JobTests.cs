@@ -308,10 +308,9 @@ public class JobTests : GameTest
     public void Job17_HoverWin()
     {
         Race race = BuildRace();
-        WinAnimation hover = null;
         GameObject anchor = Make("Anchor");
         anchor.transform.position = new Vector3(4, 5, 6);
-        hover = race.Player.AddComponent<WinAnimation>();
+        WinAnimation hover = race.Player.AddComponent<WinAnimation>();
         hover.WinAnim = race.Detection.WinAnim;
         hover.WinAnimAnimation = race.Detection.WinAnimAnimation;
         hover.WinAnimationPosition = anchor;
