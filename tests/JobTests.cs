@@ -290,7 +290,10 @@ public class JobTests : GameTest
         race.Manager.LevelFailHomeButton();
         Assert.Equal("MainMenu", Engine.SceneAsked);
         race.Manager.LevelSuccessRestartButton();
-        Assert.Equal("GamePlay", Engine.SceneAsked);
+        Assert.Equal("GamePlay", Engine.SceneAsked);        race.Manager.PauseInButton();
+        race.Manager.PauseHomeButton();
+        Assert.Equal("MainMenu", Engine.SceneAsked);
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]
@@ -477,9 +480,11 @@ public class JobTests : GameTest
     {
         FInishPointScript finish = null;
         GoalScript goal = null;
-        Engine.Load("GamePlay", () => { finish = Make("Finish").AddComponent<FInishPointScript>(); goal = Make("Goal").AddComponent<GoalScript>(); });
-        finish.HurdleCross = 3;
-        StaticVariables.HurdleCross = 3;
+        CollisionDetectionN player = null;
+        Engine.Load("GamePlay", () => { finish = Make("Finish").AddComponent<FInishPointScript>(); goal = Make("Goal").AddComponent<GoalScript>(); player = Make("Player", tag: "Player").AddComponent<CollisionDetectionN>(); });
+        finish.HurdleCross = 2;
+        Deliver(player.gameObject, "HurdleForPlayer");
+        Deliver(player.gameObject, "HurdleForPlayer");
         Deliver(finish.gameObject, "Player", "Player");
         Assert.True(StaticVariables.GameSuccess);
         StaticVariables.GameSuccess = false;

@@ -230,13 +230,14 @@ public class RuleTests : GameTest
     {
         FInishPointScript finish = null;
         GoalScript goal = null;
-        Engine.Load("GamePlay", () => { finish = Make("Finish").AddComponent<FInishPointScript>(); goal = Make("Goal").AddComponent<GoalScript>(); });
-        finish.HurdleCross = 3;
-        StaticVariables.HurdleCross = 2;
+        CollisionDetectionN player = null;
+        Engine.Load("GamePlay", () => { finish = Make("Finish").AddComponent<FInishPointScript>(); goal = Make("Goal").AddComponent<GoalScript>(); player = Make("Player", tag: "Player").AddComponent<CollisionDetectionN>(); });
+        finish.HurdleCross = 2;
+        Deliver(player.gameObject, "HurdleForPlayer");
         Deliver(finish.gameObject, "Player", "Player");
         Deliver(goal.gameObject, "Player", "Player");
         Assert.False(StaticVariables.GameSuccess);
-        StaticVariables.HurdleCross = 3;
+        Deliver(player.gameObject, "HurdleForPlayer");
         Deliver(finish.gameObject, "Player", "Player");
         Deliver(goal.gameObject, "Ball", "Football");
         StaticVariables.GameSuccess = false;

@@ -59,7 +59,7 @@ public class CollisionDetectionN : MonoBehaviour
 
 
 		if (Other.name == "HurdleForPlayer") {
-
+			StaticVariables.HurdleCross++;
 		}
 		// Start positions switch off on first contact so they fire only once.
 		if (Other.name == "Level1StartPosition" || Other.name == "Level2StartPosition" || Other.name == "Level3StartPosition" || Other.name == "Level4StartPosition" || Other.name == "Level5StartPosition") {

@@ -202,6 +202,7 @@ public class GameManager : MonoBehaviour
     {
         Debug.Log("pressed");
         SceneManager.LoadScene("MainMenu");
+        Time.timeScale = 1;
     }
     /// <summary>
     /// Button to restart the current game 
