@@ -115,6 +115,16 @@ public abstract class GameTest
         return audio;
     }
 
+    /// <summary>A finish needing two hurdles, a goal and the player's race script.</summary>
+    protected static (FInishPointScript, GoalScript, GameObject) Goals()
+    {
+        (FInishPointScript finish, GoalScript, GameObject) goals = default;
+        Engine.Load("GamePlay", () => goals = (Make("Finish").AddComponent<FInishPointScript>(), Make("Goal").AddComponent<GoalScript>(),
+            Make("Player", tag: "Player").AddComponent<CollisionDetectionN>().gameObject));
+        goals.finish.HurdleCross = 2;
+        return goals;
+    }
+
     protected GameFail FailScreen()
     {
         GameFail fail = null;

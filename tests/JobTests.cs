@@ -478,13 +478,9 @@ public class JobTests : GameTest
     [Fact]
     public void Job22_Goals()
     {
-        FInishPointScript finish = null;
-        GoalScript goal = null;
-        CollisionDetectionN player = null;
-        Engine.Load("GamePlay", () => { finish = Make("Finish").AddComponent<FInishPointScript>(); goal = Make("Goal").AddComponent<GoalScript>(); player = Make("Player", tag: "Player").AddComponent<CollisionDetectionN>(); });
-        finish.HurdleCross = 2;
-        Deliver(player.gameObject, "HurdleForPlayer");
-        Deliver(player.gameObject, "HurdleForPlayer");
+        (FInishPointScript finish, GoalScript goal, GameObject player) = Goals();
+        Deliver(player, "HurdleForPlayer");
+        Deliver(player, "HurdleForPlayer");
         Deliver(finish.gameObject, "Player", "Player");
         Assert.True(StaticVariables.GameSuccess);
         StaticVariables.GameSuccess = false;

@@ -228,16 +228,12 @@ public class RuleTests : GameTest
     [Fact]
     public void Goals_NeedEnoughHurdlesAndTheirTag_AndCountOnce()
     {
-        FInishPointScript finish = null;
-        GoalScript goal = null;
-        CollisionDetectionN player = null;
-        Engine.Load("GamePlay", () => { finish = Make("Finish").AddComponent<FInishPointScript>(); goal = Make("Goal").AddComponent<GoalScript>(); player = Make("Player", tag: "Player").AddComponent<CollisionDetectionN>(); });
-        finish.HurdleCross = 2;
-        Deliver(player.gameObject, "HurdleForPlayer");
+        (FInishPointScript finish, GoalScript goal, GameObject player) = Goals();
+        Deliver(player, "HurdleForPlayer");
         Deliver(finish.gameObject, "Player", "Player");
         Deliver(goal.gameObject, "Player", "Player");
         Assert.False(StaticVariables.GameSuccess);
-        Deliver(player.gameObject, "HurdleForPlayer");
+        Deliver(player, "HurdleForPlayer");
         Deliver(finish.gameObject, "Player", "Player");
         Deliver(goal.gameObject, "Ball", "Football");
         StaticVariables.GameSuccess = false;
