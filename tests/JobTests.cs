@@ -350,7 +350,7 @@ public class JobTests : GameTest
     public void Job19_HudCounters()
     {
         StaticVariables.levelId = 3;
-        StaticVariablesN.SubObj = 5;
+        StaticVariablesN.PlayerCPCount = 5;
         PlayerPrefs.SetInt(StaticVariables.Cash, 1200);
         CounterDisplay hud = null;
         Engine.Load("GamePlay", () =>

@@ -49,19 +49,19 @@ public class CashAwarded : MonoBehaviour
 			TargetValue = 150000;
 			break;
 		case 5:
-			TargetValue = 175;
+			TargetValue = 175000;
 			break;
 		case 6:
-			TargetValue = 200;
+			TargetValue = 200000;
 			break;
 		case 7:
-			TargetValue = 200;
+			TargetValue = 225000;
 			break;
 		case 8:
-			TargetValue = 200;
+			TargetValue = 250000;
 			break;
 		case 9:
-			TargetValue = 200;
+			TargetValue = 275000;
 			break;
 		}
 	}

@@ -88,6 +88,9 @@ public class CollisionDetectionN : MonoBehaviour
 		if (Other.name == "CheckPoint" || Other.name == "StartRace") {
 			Other.gameObject.SetActive (false);
 			StaticVariablesN.SubObj++;
+			if (Other.name == "CheckPoint") {
+				StaticVariablesN.PlayerCPCount++;
+			}
 			Debug.Log ("sub obj=" + StaticVariablesN.SubObj);
 			if (StaticVariables.levelId == 4) {
 				// On levelId 4 the finish collider is enabled only at the 14th objective, so the

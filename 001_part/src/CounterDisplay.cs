@@ -35,9 +35,7 @@ public class CounterDisplay : MonoBehaviour
 		}
 		if (CheckPointCounter) {
 			TotalText.text = StaticVariablesN.TotalCheckPoints.ToString ();
-			// SubObj also counts the StartRaceAnimation and StartRace triggers, not only
-			// checkpoints.
-			PickedText.text = StaticVariablesN.SubObj.ToString ();
+			PickedText.text = StaticVariablesN.PlayerCPCount.ToString ();
 		}
 		if (LapCounter) {
 		}	

@@ -3,10 +3,8 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Menu and HUD button handler. On each click it raycasts from the HUD camera and acts on the tag
-/// of whatever collider was hit. The tag handling does not compare the hit with this object, so any
-/// active instance reacts to any tagged button, and each instance plays its own click sound; the
-/// touch events are raised only for this object's own collider.
+/// Menu and HUD button handler. On each click it raycasts from the HUD camera and, when the hit is
+/// this object's own collider, plays the click sound, raises the touch events and acts on its tag.
 /// </summary>
 public class DialogButton : MonoBehaviour
 {
@@ -119,9 +117,9 @@ public class DialogButton : MonoBehaviour
 
                 // Rays reach at most 100 units from the camera. Buttons farther away are never
                 // hit.
-                if (Physics.Raycast(ray, out hit, 100))
+                if (Physics.Raycast(ray, out hit, 100) && hit.collider.gameObject == gameObject)
                 {
-                    // This plays for any collider hit, tagged or not. It also plays before the
+                    // This plays for a hit on this button, tagged or not. It also plays before the
                     // lock check, so tapping a locked level still clicks.
                     mAudioScript.playButtonClickSound();
                     // Only a press on this button's own collider raises its events.
