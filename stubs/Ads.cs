@@ -1,6 +1,7 @@
 // Stand-ins for the ad SDKs that AdNetwork calls: Unity Ads (UnityEngine.Advertisements), Google
 // Mobile Ads (GoogleMobileAds.Api), Chartboost (ChartboostSDK) and StartApp. No network: loading
-// an ad makes it ready, showing it uses it up, and each keeps what it showed for a caller to read.
+// an ad makes it ready, showing it uses it up (a video plays to its end), destroying it drops it,
+// and each keeps what it showed for a caller to read.
 using System.Collections.Generic;
 
 namespace UnityEngine.Advertisements
@@ -15,6 +16,19 @@ namespace UnityEngine.Advertisements
         public static bool IsReady(string placementId) => isInitialized;
         public static void Show() => Show("default");
         public static void Show(string placementId) => Shown.Add(placementId);
+
+        public static void Show(string placementId, ShowOptions options)
+        {
+            Show(placementId);
+            options.resultCallback(ShowResult.Finished);
+        }
+    }
+
+    public enum ShowResult { Failed, Skipped, Finished }
+
+    public class ShowOptions
+    {
+        public System.Action<ShowResult> resultCallback;
     }
 }
 
@@ -43,6 +57,7 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest request) => loaded = true;
         public void Show() => Showing = loaded;
         public void Hide() => Showing = false;
+        public void Destroy() => Showing = loaded = false;
     }
 
     public class InterstitialAd
@@ -53,6 +68,7 @@ namespace GoogleMobileAds.Api
         public InterstitialAd(string adUnitId) { this.adUnitId = adUnitId; }
         public void LoadAd(AdRequest request) => loaded = true;
         public bool IsLoaded() => loaded;
+        public void Destroy() => loaded = false;
 
         public void Show()
         {

@@ -117,10 +117,13 @@ public class AdNetwork : MonoBehaviour
        {
            if (Advertisement.IsReady("rewardedVideo"))
            {
-               Advertisement.Show("rewardedVideo");
-               // Adds 1000 cash as soon as the ad starts, with no check that the video was watched
-               // to the end. Nothing is granted when no rewarded video is ready.
-               PlayerPrefs.SetInt(StaticVariables.Cash, PlayerPrefs.GetInt(StaticVariables.Cash) + 1000);
+               // Adds 1000 cash once the video has been watched to the end. Nothing is granted when
+               // it is skipped or when no rewarded video is ready.
+               Advertisement.Show("rewardedVideo", new ShowOptions { resultCallback = result =>
+               {
+                   if (result == ShowResult.Finished)
+                       PlayerPrefs.SetInt(StaticVariables.Cash, PlayerPrefs.GetInt(StaticVariables.Cash) + 1000);
+               } });
            }
        }
 
@@ -133,7 +136,9 @@ public class AdNetwork : MonoBehaviour
 
        public static void RequestBanner()
        {
-        // Each call builds a new banner and replaces the static reference to the old one.
+        // Each call destroys the old banner and builds a new one.
+        if (bannerView != null)
+            bannerView.Destroy();
         bannerView = new BannerView(AdNetworkID_Android.AD_MOB_ID, AdSize.Banner, AdPosition.TopLeft);
 
 
@@ -143,6 +148,8 @@ public class AdNetwork : MonoBehaviour
 
     public static void LoadInterstitail()
     {
+        if (interstitial != null)
+            interstitial.Destroy();
         interstitial = new InterstitialAd(AdNetworkID_Android.AD_MOB_INTERSTITIAL_ID);
 
         AdRequest request = new AdRequest.Builder().Build();
