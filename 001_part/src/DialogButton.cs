@@ -122,9 +122,8 @@ public class DialogButton : MonoBehaviour
                     // This plays for a hit on this button, tagged or not. It also plays before the
                     // lock check, so tapping a locked level still clicks.
                     mAudioScript.playButtonClickSound();
-                    // Only a press on this button's own collider raises its events.
-                    isTouchDown = hit.collider.gameObject == gameObject;
-                    if (isTouchDown && TouchDown_Click_Event != null)
+                    isTouchDown = true;
+                    if (TouchDown_Click_Event != null)
                     {
                         TouchDown_Click_Event(gameObject);
                     }
