@@ -30,8 +30,8 @@ public class AudioScript : MonoBehaviour
     private AudioSource bgMusicAudioSource;
     private AudioSource CatSoundSource;
     private AudioSource WoodCollisionSource;
-    private AudioSource snorSource2;
-    private AudioSource snorSource4;
+    private AudioSource kickGroundSource;
+    private AudioSource lookAroundSource;
     private AudioSource eatingSource;
     private AudioSource buttonClickSource;
     private AudioSource trotClipSource;
@@ -72,8 +72,8 @@ public class AudioScript : MonoBehaviour
         bgMusicAudioSource = getAudioSource(bgMusic, true, true, 0.5f);
         CatSoundSource = getAudioSource(CatSoundClip, false, false, 1f);
         WoodCollisionSource = getAudioSource(WoodCollisionClip, false, false, 1f);
-        snorSource2 = getAudioSource(kickGroundClip, false, false, 0.3f);
-        snorSource4 = getAudioSource(lookAroundClip, false, false, 1f);
+        kickGroundSource = getAudioSource(kickGroundClip, false, false, 0.3f);
+        lookAroundSource = getAudioSource(lookAroundClip, false, false, 1f);
         eatingSource = getAudioSource(eatingClip, false, false, 0.5f);
         trotClipSource = getAudioSource(trotClip, false, false, 0.1f);
         walkSource = getAudioSource(walkClip, false, false, 0.1f);
@@ -87,8 +87,8 @@ public class AudioScript : MonoBehaviour
     /// <summary>
     /// Play music according to the case
     /// </summary>
-    /// <param name="animation"></param>
-    public void playMusic(int animation)
+    /// <param name="code"></param>
+    public void playMusic(int code)
     {
         // With sound off, every code except -2 is ignored. With sound on, -2 does nothing.
         if (StaticVariables.soundsEnabled)
@@ -96,71 +96,71 @@ public class AudioScript : MonoBehaviour
             // Codes 0, 1, 5, 6, 7, 9, 11 and 12 never restart a clip that is already playing.
             // Codes 2, 3, 4, 8 and -1 start again from the beginning on each call. Code 10 and any
             // unlisted code do nothing.
-            if (animation == 0 && !CatSoundSource.isPlaying)
+            if (code == 0 && !CatSoundSource.isPlaying)
             {
                 CatSoundSource.Play();
             }
-            else if (animation == 1 && !WoodCollisionSource.isPlaying)
+            else if (code == 1 && !WoodCollisionSource.isPlaying)
             {
                 WoodCollisionSource.Play();
             }
-            else if (animation == 3)
+            else if (code == 3)
             {
-                snorSource2.Play();
+                kickGroundSource.Play();
             }
-            else if (animation == 4)
+            else if (code == 4)
             {
-                snorSource4.Play();
+                lookAroundSource.Play();
             }
-            else if (animation == 2)
+            else if (code == 2)
             {
                 eatingSource.Play();
             }
-            else if (animation == -1)
+            else if (code == -1)
             {
                 bgMusicAudioSource.Play();
             }
-            else if (animation == 5)
+            else if (code == 5)
             {
                 if (!trotClipSource.isPlaying)
                 {
                     trotClipSource.Play();
                 }
             }
-            else if (animation == 6)
+            else if (code == 6)
             {
                 if (!walkSource.isPlaying)
                 {
                     walkSource.Play();
                 }
             }
-            else if (animation == 7)
+            else if (code == 7)
             {
                 if (!runSource.isPlaying)
                 {
                     runSource.Play();
                 }
             }
-            else if (animation == 8)
+            else if (code == 8)
             {
                 singleWheenSource.Play();
             }
-            else if (animation == 9 && !crashSource.isPlaying)
+            else if (code == 9 && !crashSource.isPlaying)
             {
                 crashSource.Play();
             }
-            else if (animation == 11 && !ElementGetSource.isPlaying)
+            else if (code == 11 && !ElementGetSource.isPlaying)
             {
                 ElementGetSource.Play();
             }
-            else if (animation == 12 && !DogSoundSource.isPlaying)
+            else if (code == 12 && !DogSoundSource.isPlaying)
             {
                 DogSoundSource.Play();
             }
         }
         else
         {
-            if (animation == -2)
+            if (code == -2)
             {
                 bgMusicAudioSource.Stop();
             }
