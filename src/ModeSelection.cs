@@ -27,7 +27,7 @@ public class ModeSelection : MonoBehaviour
         StaticVariablesN.IsFreeMode = true;
         StaticVariablesN.IsRacingMode = false;
         gameObject.GetComponent<AudioSource>().enabled = true;
-        StartCoroutine(FadingDelay());
+        StartCoroutine(GamePlayFadingDelay());
     }
     /// <summary>
     /// Function for racing mode selection switch to levelselection
@@ -37,13 +37,13 @@ public class ModeSelection : MonoBehaviour
         StaticVariablesN.IsFreeMode = false;
         StaticVariablesN.IsRacingMode = true;
         gameObject.GetComponent<AudioSource>().enabled = true;
-        StartCoroutine(FadingDelay1());
+        StartCoroutine(LevelSelectionFadingDelay());
     }
     /// <summary>
     /// Gameobject fading delay
     /// </summary>
     /// <returns></returns>
-    private IEnumerator FadingDelay()
+    private IEnumerator GamePlayFadingDelay()
     {
 
         // The scene loads one second after the fade out begins, just as the fade back in starts.
@@ -56,7 +56,7 @@ public class ModeSelection : MonoBehaviour
     /// Gameobject fading delay
     /// </summary>
     /// <returns></returns>
-    private IEnumerator FadingDelay1()
+    private IEnumerator LevelSelectionFadingDelay()
     {
         Fade.BeginFade(1);
         yield return new WaitForSeconds(1f);

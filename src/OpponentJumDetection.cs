@@ -66,7 +66,7 @@ public class OpponentJumDetection : MonoBehaviour
             }
             //Playing the loss animation
             gameObject.GetComponent<Animation>().Play("A_play");                                                                           
-            StartCoroutine(WeLossaAnimDelay1());
+            StartCoroutine(LossAnimDelay());
             
         }
 
@@ -82,23 +82,23 @@ public class OpponentJumDetection : MonoBehaviour
         this.gameObject.GetComponent<Animation>().Play("Run");
     }
     /// <summary>
-    /// WeLoss animation delay
+    /// Sit animation delay
     /// </summary>
     /// <returns></returns>
-    IEnumerator WeLossaAnimDelay2()
+    IEnumerator SitAnimDelay()
     {
         yield return new WaitForSeconds(B_sit_high.length);
         this.gameObject.GetComponent<Animation>().Play("B_sit_high");
 
     }
-    IEnumerator WeLossaAnimDelay1()
+    IEnumerator LossAnimDelay()
     {
         // Waits AtoB's length plus 2 seconds before the fail screen, so a 1.5 s clip gives 3.5 s.
         yield return new WaitForSeconds(AtoB.length+2);
         this.gameObject.GetComponent<Animation>().Play("AtoB");
         _GameManager.LevelFail();
         // The sit pose starts one B_sit_high length after AtoB starts.
-        StartCoroutine(WeLossaAnimDelay2());
+        StartCoroutine(SitAnimDelay());
 
     }
 }
