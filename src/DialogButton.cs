@@ -245,8 +245,8 @@ public class DialogButton : MonoBehaviour
                     {
                         // Levels 2 to 15 follow the same rule as level 1. Any other tag falls
                         // through with no action.
-                        int lelvelStatus = PlayerPrefs.GetInt(StaticVariables.LevelPrefs);
-                        if (lelvelStatus < 2)
+                        int levelStatus = PlayerPrefs.GetInt(StaticVariables.LevelPrefs);
+                        if (levelStatus < 2)
                         {
                             return;
                         }
@@ -429,10 +429,9 @@ public class DialogButton : MonoBehaviour
             // reads it.
             for (int i = 0; i < Input.touchCount; i++)
             {
-                Ray ray = cam.ScreenPointToRay(Input.mousePosition);
                 RaycastHit hit;
                 Touch touch = Input.GetTouch(i);
-                ray = cam.ScreenPointToRay(touch.position);
+                Ray ray = cam.ScreenPointToRay(touch.position);
                 if (Physics.Raycast(ray, out hit, 100))
                 {
                     if(hit.collider.tag=="Jump")
