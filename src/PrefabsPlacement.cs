@@ -7,7 +7,7 @@ public class PrefabsPlacement : MonoBehaviour
     /// <summary>
     /// Maps each spawn index to whether it is still free; every index starts free.
     /// </summary>
-    public Dictionary<int,bool> EnemyTexturePositionDictionary = new Dictionary<int,bool>();
+    public Dictionary<int,bool> FreePositionDictionary = new Dictionary<int,bool>();
     public int NoofCarrots; 
     public Transform[] ElementPositions;
     int PositionIndex;
@@ -16,7 +16,7 @@ public class PrefabsPlacement : MonoBehaviour
     {
         for (int i=0; i < ElementPositions.Length; i++)
         {
-            EnemyTexturePositionDictionary.Add(i,true);
+            FreePositionDictionary.Add(i,true);
         }
         // Capped at the number of positions so the retry loop below always has a free slot to
         // find.
@@ -24,13 +24,13 @@ public class PrefabsPlacement : MonoBehaviour
         {
             PositionIndex = Random.Range(0, ElementPositions.Length);
             // Keeps redrawing until an unused slot turns up, so no two carrots share a position.
-            while (!EnemyTexturePositionDictionary[PositionIndex])
+            while (!FreePositionDictionary[PositionIndex])
             {
-                PositionIndex = Random.Range(0, EnemyTexturePositionDictionary.Count);
+                PositionIndex = Random.Range(0, FreePositionDictionary.Count);
             }
-            EnemyTexturePositionDictionary[PositionIndex] = false;
+            FreePositionDictionary[PositionIndex] = false;
         
-            GameObject Element = (GameObject)Instantiate(Carrot, ElementPositions[PositionIndex].position, ElementPositions[PositionIndex].rotation);
+            Instantiate(Carrot, ElementPositions[PositionIndex].position, ElementPositions[PositionIndex].rotation);
         }
     }
 }
