@@ -20,10 +20,5 @@ public class ClothChanging : MonoBehaviour {
 		Material[] mats = rend.materials;
 		mats[0] = HoverBikeMaterials[StaticVariables.CharachterId];
 		rend.materials = mats;
-
-		rend = Dog.GetComponent<Renderer>();
-		mats = rend.materials;
-		mats[0] = HoverBikeMaterials[StaticVariables.CharachterId];
-		rend.materials = mats;
 		}
 }
