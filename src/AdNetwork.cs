@@ -27,22 +27,12 @@ public class AdNetwork : MonoBehaviour
 
     public static string rateUsLink()
     {
-        string link = string.Empty;
-
-
-       // Builds a Play Store page link from PACKAGE_NAME, with the page language set to English.
-       link = "https://play.google.com/store/apps/details?id=" + AdNetworkID_Android.PACKAGE_NAME + "&hl=en";
-
-        return link;
+        // Builds a Play Store page link from PACKAGE_NAME, with the page language set to English.
+        return "https://play.google.com/store/apps/details?id=" + AdNetworkID_Android.PACKAGE_NAME + "&hl=en";
     }
     public static string moreAppsLink()
     {
-        string link = string.Empty;
-  
-            link = AdNetworkID_Android.MORE_APPS_URL;
-       
-     
-        return link;
+        return AdNetworkID_Android.MORE_APPS_URL;
     }
     //--------------------------
     public static void showAdMob()
