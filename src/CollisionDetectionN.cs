@@ -80,7 +80,7 @@ public class CollisionDetectionN : MonoBehaviour
 			StaticVariablesN.SubObj++;
 			StartCoroutine (AnimationcontrollTime ());
 
-			(gameObject.transform.GetComponentInChildren<SkinnedMeshRenderer> ()).enabled = false;
+			gameObject.transform.GetComponentInChildren<SkinnedMeshRenderer> ().enabled = false;
 		}
 
 		// Each checkpoint switches off on entry so it counts once. SubObj rises by exactly 1 per
@@ -143,7 +143,7 @@ public class CollisionDetectionN : MonoBehaviour
 		yield return new WaitForSeconds (CountDownAnimation.clip.length);
 		CountDownAnimationGO.SetActive (false);
 		Debug.Log ("AnimationStop=" + CountDownAnimationGO.activeInHierarchy);
-		(gameObject.transform.GetComponentInChildren<SkinnedMeshRenderer> ()).enabled = true;
+		gameObject.transform.GetComponentInChildren<SkinnedMeshRenderer> ().enabled = true;
 		Dogcontroller.SetActive (true);
 		UiCanvas.SetActive (true);
 		StaticVariablesN.IsAnimPlaying = false;

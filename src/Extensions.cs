@@ -6,7 +6,7 @@ public static class Extensions
    /// <summary>
    /// Only the alpha channel changes; RGB is kept, and a null image is ignored.
    /// </summary>
-   public static void SetTransparency(this UnityEngine.UI.Image p_image,float p_transparency)
+   public static void SetTransparency(this Image p_image,float p_transparency)
    {
        if(p_image != null)
        {

@@ -111,7 +111,7 @@ public class GameManager : MonoBehaviour
         // Must run before the cash line below reads the award.
         AddCash.TargetvaluesSet();
 
-        PlayerPrefs.SetInt(StaticVariables.Cash, (PlayerPrefs.GetInt(StaticVariables.Cash) + CashAwarded.TargetValue));
+        PlayerPrefs.SetInt(StaticVariables.Cash, PlayerPrefs.GetInt(StaticVariables.Cash) + CashAwarded.TargetValue);
 
         Debug.Log("Cash="+CashAwarded.TargetValue);
     }
